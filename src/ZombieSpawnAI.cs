@@ -64,7 +64,7 @@ public class ZombieSpawnAI : MonoBehaviour {
 			int range = Random.Range(minRange, maxRange);
 			spawnPoint.x = playerPos.x + (float)(range * Mathf.Cos(angle1));
 			spawnPoint.y = playerPos.y + 20;
-			spawnPoint.z = playerPos.z + (float)(range * Mathf.Sin(angle2));
+			spawnPoint.z = playerPos.z + (float)(range * Mathf.Sin(angle1));
 
 			Vector3 pointAbove = new Vector3(spawnPoint.x, spawnPoint.y+4000, spawnPoint.z);
 			Vector3 raycastDir = Vector3.down;

@@ -21,6 +21,7 @@ public class ZombieTests
 		Assert.False(spawn.isNight);
 		Play.Wait(0.2f);
 		Assert.True(spawn.isNight);
+		Assert.Contains("Night", GUI.drawn);
 		Assert.Equal("night music", music.clip.name);
 		Assert.Contains("long moan", Play.output.ToString());
 		Play.Wait(150);

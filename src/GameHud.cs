@@ -96,7 +96,8 @@ public class GameHud : MonoBehaviour {
 			DrawLabelBottomRightText(countdownText, "Countdown:");
 			
 			DrawLabelBottomRightText(countdownOffset, nukeCountdown.ToString());
-			nukeCountdown -= Time.deltaTime;
+			if(Event.current.type == EventType.Repaint)
+				nukeCountdown -= Time.deltaTime;
 			if(nukeCountdown < 0)
 			{
 				Application.LoadLevel("Nuke Scene");

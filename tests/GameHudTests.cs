@@ -63,8 +63,6 @@ public class GameHudTests
 		Assert.Contains("[Are you sure you want to quit?]", GUI.drawn);
 		Assert.DoesNotContain(firstTip, GUI.drawn);
 		Play.Click("No");
-		Assert.Contains("[Are you sure you want to quit?]", GUI.drawn);
-		Play.Frames(1);
 		Assert.DoesNotContain("[Are you sure you want to quit?]", GUI.drawn);
 		Assert.Null(Application.loadedLevelName);
 

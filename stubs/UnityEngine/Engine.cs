@@ -18,7 +18,8 @@ namespace UnityEngine
 				Send(obj, "Awake");
 		}
 
-		// one frame: the clock, Start before a behaviour's first Update, Update for each, then OnGUI
+		// one frame: the clock, Start before a behaviour's first Update, Update for each, then OnGUI once for
+		// each event: layout, the click if there is one, and repaint; the GUI keeps what the last pass drew
 		public static void Frame()
 		{
 			Time.time += Time.deltaTime;
@@ -34,10 +35,18 @@ namespace UnityEngine
 			foreach (MonoBehaviour script in scripts)
 				if (script)
 					Call(script, "Update");
-			GUI.drawn.Clear();
-			foreach (MonoBehaviour script in scripts)
-				if (script)
-					Call(script, "OnGUI");
+			EventType[] passes = GUI.clicked == null ? new[] { EventType.Layout, EventType.Repaint }
+			                                         : new[] { EventType.Layout, EventType.MouseUp, EventType.Repaint };
+			foreach (EventType type in passes)
+			{
+				if (!scripts.Exists(script => script))
+					break;			//a level was loaded
+				Event.current.type = type;
+				GUI.drawn.Clear();
+				foreach (MonoBehaviour script in scripts)
+					if (script)
+						Call(script, "OnGUI");
+			}
 			Input.keysDown.Clear();
 			GUI.clicked = null;
 		}

@@ -69,8 +69,21 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text)
 		{
 			drawn.Add("(" + text + ")");
-			return text == clicked;
+			return text == clicked && Event.current.type == EventType.MouseUp;
 		}
+	}
+
+	public enum EventType
+	{
+		Layout,
+		MouseUp,
+		Repaint
+	}
+
+	public class Event
+	{
+		public static Event current = new Event();	//the event that OnGUI is called for
+		public EventType type;
 	}
 
 	public class AudioClip : Object

@@ -123,23 +123,23 @@ public class ZombieAI : MonoBehaviour
 				if(ranNum > 15)
 				{
 					//give health
-					GameObject pickup = ((GameObject) Instantiate(healthPickup, transform.position, Quaternion.identity));
+					Instantiate(healthPickup, transform.position, Quaternion.identity);
 				}
 				else if(ranNum > 10)
 				{
-					GameObject decoyToDrop = ((GameObject) Instantiate(decoy, transform.position, Quaternion.identity));
+					Instantiate(decoy, transform.position, Quaternion.identity);
 				}
 				else if(ranNum > 6)
 				{
-					GameObject gasToDrop = ((GameObject) Instantiate(gascan, transform.position, Quaternion.identity));
+					Instantiate(gascan, transform.position, Quaternion.identity);
 				}
 				else if(ranNum > 3)
 				{
-					GameObject wallToDrop = ((GameObject) Instantiate(wall, transform.position, Quaternion.identity));
+					Instantiate(wall, transform.position, Quaternion.identity);
 				}
 				else
 				{
-					GameObject barrelToDrop = ((GameObject) Instantiate(barrel, transform.position, Quaternion.identity));
+					Instantiate(barrel, transform.position, Quaternion.identity);
 				}
 			}
 		}

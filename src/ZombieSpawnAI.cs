@@ -62,9 +62,9 @@ public class ZombieSpawnAI : MonoBehaviour {
 			playerPos = playerTransform.position;
 			Vector3 spawnPoint;
 			int range = Random.Range(minRange, maxRange);
-			spawnPoint.x = playerPos.x + (float)(range * Mathf.Cos(angle1));
+			spawnPoint.x = playerPos.x + range * Mathf.Cos(angle1);
 			spawnPoint.y = playerPos.y + 20;
-			spawnPoint.z = playerPos.z + (float)(range * Mathf.Sin(angle1));
+			spawnPoint.z = playerPos.z + range * Mathf.Sin(angle1);
 
 			Vector3 pointAbove = new Vector3(spawnPoint.x, spawnPoint.y+4000, spawnPoint.z);
 			Vector3 raycastDir = Vector3.down;
